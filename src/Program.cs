@@ -8,20 +8,20 @@ namespace ByeByte
     {
         static string Enc(string plaintext, string pad)
         {
-            var file = Encoding.UTF8.GetBytes(plaintext);
+            var bytes = Encoding.UTF8.GetBytes(plaintext);
             var key = Encoding.UTF8.GetBytes(pad);
             // XOR is its own inverse, so Dec with the same pad undoes this. Key index wraps: with
             // a 4-byte pad, byte 5 uses key[0]. An empty pad makes i % 0 throw
             // DivideByZeroException.
-            var enc = file.Select((b, i) => (byte)(b ^ key[i % key.Length])).ToArray();
+            var enc = bytes.Select((b, i) => (byte)(b ^ key[i % key.Length])).ToArray();
             return Convert.ToBase64String(enc);
         }
         static string Dec(string enctext, string pad)
         {
             // Throws FormatException if enctext is not valid Base64.
-            var file = Convert.FromBase64String(enctext);
+            var bytes = Convert.FromBase64String(enctext);
             var key = Encoding.UTF8.GetBytes(pad);
-            var plain = file.Select((b, i) => (byte)(b ^ key[i % key.Length])).ToArray();
+            var plain = bytes.Select((b, i) => (byte)(b ^ key[i % key.Length])).ToArray();
             return Encoding.UTF8.GetString(plain);
         }
 
